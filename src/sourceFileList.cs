@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace vMailO365BackupMigration
+{
+    public class sourceFileList
+    {
+        public List<clsFolderList> FolderList { get; set; }
+    }
+}
