@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -12,6 +13,29 @@ namespace vMailO365BackupMigration.TabControls
         public DotNetBarTabControl()
         {
             DrawMode = TabDrawMode.OwnerDrawFixed;
+        }
+
+        /// <summary>
+        /// The wizard's workers ask controls of pages not yet shown whether a call needs the UI
+        /// thread. Under Mono a control knows that only once its window exists, so every page's
+        /// controls get their windows with the tab control's.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            foreach (TabPage page in TabPages)
+            {
+                CreateHandles(page);
+            }
+        }
+
+        private static void CreateHandles(Control control)
+        {
+            IntPtr handle = control.Handle;
+            foreach (Control child in control.Controls)
+            {
+                CreateHandles(child);
+            }
         }
 
         protected override void OnDrawItem(DrawItemEventArgs e)
