@@ -536,7 +536,7 @@ namespace vMailO365BackupMigration.Upload
                     cmd.Parameters.Clear();
                     if (tablename == "FolderTable")
                     {
-                        cmd.CommandText = @"CREATE TABLE FolderTable (FolderPath VARCHAR(500),ImapFolderCreateStatus VARCHAR(20))";
+                        cmd.CommandText = @"CREATE TABLE FolderTable (FolderPath VARCHAR(500),ImapFolderCreateStatus VARCHAR(20),FolderEnteryID VARCHAR(250))";
                         cmd.ExecuteNonQuery();
                     }
                     if (tablename == "FileInfo")
@@ -688,16 +688,18 @@ namespace vMailO365BackupMigration.Upload
         }
 
         /// <summary>
-        /// Only Status is written, filtered through removeSpecialChar. "Success" and "Fail" pass
-        /// through unchanged, so the "success" test in UploadItems still matches.
+        /// Status is written filtered through removeSpecialChar, and Subject as the list shows it.
+        /// "Success" and "Fail" pass through unchanged, so the "success" test in UploadItems still
+        /// matches.
         /// </summary>
-        public void UpdateMessageTable(string FileName, string ItemNo, string folderPath, string Status, string MessageEntryId, string FolderEntryId)
+        public void UpdateMessageTable(string FileName, string ItemNo, string folderPath, string Status, string MessageEntryId, string FolderEntryId, string Subject)
         {
             try
             {
                 SQLiteCommand cmd = sqlite_conn.CreateCommand();
-                cmd.CommandText = "Update MessageTable Set Status=@Status where MessageEntryId=@MessageEntryId";
+                cmd.CommandText = "Update MessageTable Set Status=@Status, Subject=@Subject where MessageEntryId=@MessageEntryId";
                 cmd.Parameters.AddWithValue("@Status", removeSpecialChar(Status));
+                cmd.Parameters.AddWithValue("@Subject", Subject);
                 cmd.Parameters.AddWithValue("@MessageEntryId", MessageEntryId);
                 cmd.ExecuteNonQuery();
             }
@@ -1239,7 +1241,7 @@ namespace vMailO365BackupMigration.Upload
                                         if (!string.IsNullOrEmpty(_importMail_Status))
                                         {
                                             AddListMessage(i.ToString(), eMessage.Subject, _importMail_Status);
-                                            UpdateMessageTable(dbname, i.ToString(), replacePath(folderPath), _importMail_Status, MessageEntryId, folderEntryId);
+                                            UpdateMessageTable(dbname, i.ToString(), replacePath(folderPath), _importMail_Status, MessageEntryId, folderEntryId, eMessage.Subject);
                                             SuccessItemsCount = SuccessItemsCount + 1;
                                         }
                                         else
@@ -1255,7 +1257,7 @@ namespace vMailO365BackupMigration.Upload
                                         if (!string.IsNullOrEmpty(_importMail_Status))
                                         {
                                             AddListMessage(i.ToString(), eMessage.MessageId, _importMail_Status);
-                                            UpdateMessageTable(dbname, i.ToString(), replacePath(folderPath), _importMail_Status, MessageEntryId, folderEntryId);
+                                            UpdateMessageTable(dbname, i.ToString(), replacePath(folderPath), _importMail_Status, MessageEntryId, folderEntryId, eMessage.MessageId);
                                             SuccessItemsCount = SuccessItemsCount + 1;
                                         }
                                         else
@@ -3339,9 +3341,14 @@ namespace vMailO365BackupMigration.Upload
             dotNetBarTabControl1_SelectedIndexChanged(null, null);
         }
 
+        /// <summary>
+        /// LoadData closed the file's database; the report is built again with it open.
+        /// </summary>
         private void buttonFinish_Click(object sender, EventArgs e)
         {
+            opendatabaseconnection(dbname);
             GenrateReport(ServiceID);
+            closedatabaseconnection();
             this.Close();
         }
 
