@@ -1739,12 +1739,14 @@ namespace vMailO365BackupMigration.Upload
         }
 
         /// <summary>
-        /// The tab moves forward before the worker starts, so step 3 is shown during the upload.
+        /// LoadFolderInfo saves the check states and moves the tab forward before the worker
+        /// starts, so step 3 is shown during the upload.
         /// </summary>
         public void StartUploading()
         {
-            step = step + 1;
-            dotNetBarTabControl1_SelectedIndexChanged(null, null);
+            ProgressForm save = new ProgressForm();
+            save.DoWork += new ProgressForm.DoWorkEventHandler(LoadFolderInfo);
+            StartForm(save);
             var backgroundWorker = new BackgroundWorker();
             backgroundWorker.DoWork += LoadData;
             backgroundWorker.RunWorkerAsync();
