@@ -1240,14 +1240,14 @@ namespace vMailO365BackupMigration.Upload
                                         // next run.
                                         if (!string.IsNullOrEmpty(_importMail_Status))
                                         {
+                                            SuccessItemsCount = SuccessItemsCount + 1;
                                             AddListMessage(i.ToString(), eMessage.Subject, _importMail_Status);
                                             UpdateMessageTable(dbname, i.ToString(), replacePath(folderPath), _importMail_Status, MessageEntryId, folderEntryId, eMessage.Subject);
-                                            SuccessItemsCount = SuccessItemsCount + 1;
                                         }
                                         else
                                         {
-                                            AddListMessage(i.ToString(), eMessage.Subject, "Fail");
                                             FailItemsCount = FailItemsCount + 1;
+                                            AddListMessage(i.ToString(), eMessage.Subject, "Fail");
                                         }
                                     }
                                     else
@@ -1256,14 +1256,14 @@ namespace vMailO365BackupMigration.Upload
                                         // MessageId instead.
                                         if (!string.IsNullOrEmpty(_importMail_Status))
                                         {
+                                            SuccessItemsCount = SuccessItemsCount + 1;
                                             AddListMessage(i.ToString(), eMessage.MessageId, _importMail_Status);
                                             UpdateMessageTable(dbname, i.ToString(), replacePath(folderPath), _importMail_Status, MessageEntryId, folderEntryId, eMessage.MessageId);
-                                            SuccessItemsCount = SuccessItemsCount + 1;
                                         }
                                         else
                                         {
-                                            AddListMessage(i.ToString(), eMessage.MessageId, "Fail");
                                             FailItemsCount = FailItemsCount + 1;
+                                            AddListMessage(i.ToString(), eMessage.MessageId, "Fail");
                                         }
                                     }
                                 }
@@ -1274,8 +1274,8 @@ namespace vMailO365BackupMigration.Upload
                             }
                             catch (Exception ex)
                             {
-                                AddListMessage(i.ToString(), ex.Message, "Fail");
                                 FailItemsCount = FailItemsCount + 1;
+                                AddListMessage(i.ToString(), ex.Message, "Fail");
 
                             }
                             i += 1;
@@ -1290,6 +1290,8 @@ namespace vMailO365BackupMigration.Upload
                     }
                     _refresh_message = "Done Folder Create : " + i.ToString() + " (" + fol.ContentCount.ToString() + ") " + folderPath;
                 }
+                // Stopped with the folder, so that it no longer overwrites the label.
+                refreshTimer.Enabled = false;
             }
             catch
             {
