@@ -1,0 +1,42 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace vMailO365BackupMigration.Tests
+{
+    public class RestoreTests
+    {
+        [Fact]
+        public void ReopeningAnEarlierFileRestoresItsFolderSelection()
+        {
+            using (Wizard wizard = new Wizard().Open())
+            {
+                wizard.Read(Wizard.TestData("Outlook.pst"));
+                wizard.Node("Top of Personal Folders\\Sent Items\\").Checked = false;
+                wizard.Node("Top of Personal Folders\\Drafts\\").Checked = false;
+                wizard.Upload();
+                wizard.Reopen();
+                wizard.Get<CheckBox>("checkBoxLoadSnap").Checked = true;
+                Assert.Null(wizard.Click("buttonMigrate"));
+                Assert.Equal(1, wizard.Step);
+                Assert.False(wizard.Node("Top of Personal Folders\\Sent Items\\").Checked);
+                Assert.False(wizard.Node("Top of Personal Folders\\Drafts\\").Checked);
+                Assert.True(wizard.Node("Top of Personal Folders\\Inbox\\SubInbox\\").Checked);
+                Assert.True(wizard.Node("Top of Personal Folders\\Calendar\\").Checked);
+            }
+        }
+
+        [Fact]
+        public void AnEarlierFileThatIsGoneIsReportedAndStaysOnStepOne()
+        {
+            using (Wizard wizard = new Wizard())
+            {
+                wizard.Query("snap.db", "CREATE TABLE FileInfo (SERVICEID INTEGER,FilePath VARCHAR(500),FileName VARCHAR(200),Status VARCHAR(200),PRIMARY KEY(SERVICEID AUTOINCREMENT))");
+                wizard.Query("snap.db", "INSERT INTO FileInfo (FilePath,FileName) VALUES ('/gone/mail.pst','mail.pst')");
+                wizard.Open();
+                wizard.Get<CheckBox>("checkBoxLoadSnap").Checked = true;
+                Assert.Equal("/gone/mail.pst File does not exist this location ", wizard.Click("buttonMigrate"));
+                Assert.Equal(0, wizard.Step);
+            }
+        }
+    }
+}
