@@ -30,8 +30,7 @@ namespace vMailO365BackupMigration.Tests
         {
             using (Wizard wizard = new Wizard())
             {
-                wizard.Query("snap.db", "CREATE TABLE FileInfo (SERVICEID INTEGER,FilePath VARCHAR(500),FileName VARCHAR(200),Status VARCHAR(200),PRIMARY KEY(SERVICEID AUTOINCREMENT))");
-                wizard.Query("snap.db", "INSERT INTO FileInfo (FilePath,FileName) VALUES ('/gone/mail.pst','mail.pst')");
+                wizard.AddEarlierFile("/gone/mail.pst", "mail.pst");
                 wizard.Open();
                 wizard.Get<CheckBox>("checkBoxLoadSnap").Checked = true;
                 Assert.Equal("/gone/mail.pst File does not exist this location ", wizard.Click("buttonMigrate"));

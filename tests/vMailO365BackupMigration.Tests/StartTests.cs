@@ -12,8 +12,7 @@ namespace vMailO365BackupMigration.Tests
         {
             using (Wizard wizard = new Wizard())
             {
-                wizard.Query("snap.db", "CREATE TABLE FileInfo (SERVICEID INTEGER,FilePath VARCHAR(500),FileName VARCHAR(200),Status VARCHAR(200),PRIMARY KEY(SERVICEID AUTOINCREMENT))");
-                wizard.Query("snap.db", "INSERT INTO FileInfo (FilePath,FileName) VALUES ('||data||old.pst','old.pst')");
+                wizard.AddEarlierFile("||data||old.pst", "old.pst");
                 wizard.Open();
                 Assert.Equal(3, wizard.Query("snap.db", "SELECT name FROM sqlite_master WHERE name IN ('FileInfo','FolderInfo','LoginInfo')").Count);
                 ListView earlier = wizard.Get<ListView>("listView2");

@@ -146,7 +146,19 @@ namespace vMailO365BackupMigration.Tests
             Node(path).Checked = true;
         }
 
-        public List<object[]> Query(string database, string sql)
+        /// <summary>
+        /// Before Open: snap.db lists a file read in an earlier run.
+        /// </summary>
+        public void AddEarlierFile(string path, string name)
+        {
+            Query("snap.db", "CREATE TABLE IF NOT EXISTS FileInfo (SERVICEID INTEGER,FilePath VARCHAR(500),FileName VARCHAR(200),Status VARCHAR(200),PRIMARY KEY(SERVICEID AUTOINCREMENT))");
+            Query("snap.db", "INSERT INTO FileInfo (FilePath,FileName) VALUES (@p0,@p1)", path, name);
+        }
+
+        /// <summary>
+        /// The rows of a query on one of the wizard's databases; values are given as @p0, @p1…
+        /// </summary>
+        public List<object[]> Query(string database, string sql, params object[] values)
         {
             List<object[]> rows = new List<object[]>();
             using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + Path.Combine(DataFolder, database) + ";Version=3;"))
@@ -154,6 +166,10 @@ namespace vMailO365BackupMigration.Tests
                 connection.Open();
                 SQLiteCommand command = connection.CreateCommand();
                 command.CommandText = sql;
+                for (int index = 0; index < values.Length; index++)
+                {
+                    command.Parameters.AddWithValue("@p" + index, values[index]);
+                }
                 using (SQLiteDataReader reader = command.ExecuteReader())
                 {
                     while (reader.Read())
