@@ -13,8 +13,9 @@ namespace Aspose.Email.Storage.Pst
         readonly Dictionary<uint, FolderInfo> folders = new Dictionary<uint, FolderInfo>();
 
         /// <summary>
-        /// The store's IPM subtree, named by the message store's entry id 0x35E0: "Top of Personal
-        /// Folders" in a PST, "IPM_SUBTREE" in an OST. The whole tree below it is read here.
+        /// The store's IPM subtree: "Top of Personal Folders" in a PST, named by the message
+        /// store's entry id 0x35E0, and "IPM_SUBTREE" in an OST. The whole tree below it is read
+        /// when the file is opened.
         /// </summary>
         public FolderInfo RootFolder { get; private set; }
 
@@ -202,9 +203,9 @@ namespace Aspose.Email.Storage.Pst
             if (file != IntPtr.Zero)
             {
                 Pff.libpff_file_close(file, ref error);
-                Pff.Check(0, ref error, "", false);
+                Pff.Message(ref error);
                 Pff.libpff_file_free(ref file, ref error);
-                Pff.Check(0, ref error, "", false);
+                Pff.Message(ref error);
                 file = IntPtr.Zero;
             }
         }

@@ -47,24 +47,32 @@ namespace Aspose.Email
         [DllImport(Lib)] static extern void libpff_error_free(ref IntPtr error);
 
         /// <summary>
-        /// Throws with libpff's own message when a call returned -1 (or, with found, when it found
-        /// nothing); returns whether the call found what it looked for. The error is freed.
+        /// Throws with libpff's own message when a call returned -1 (or, with mustFind, when it
+        /// found nothing); returns whether the call found what it looked for.
         /// </summary>
         internal static bool Check(int result, ref IntPtr error, string what, bool mustFind = true)
         {
-            string message = null;
-            if (error != IntPtr.Zero)
-            {
-                StringBuilder text = new StringBuilder(4096);
-                libpff_error_sprint(error, text, (IntPtr)text.Capacity);
-                libpff_error_free(ref error);
-                message = text.ToString().Trim();
-            }
+            string message = Message(ref error);
             if (result == -1 || (result == 0 && mustFind))
             {
                 throw new InvalidOperationException(what + (string.IsNullOrEmpty(message) ? "" : ": " + message));
             }
             return result == 1;
+        }
+
+        /// <summary>
+        /// The text of libpff's error, which is freed; null when there is none.
+        /// </summary>
+        internal static string Message(ref IntPtr error)
+        {
+            if (error == IntPtr.Zero)
+            {
+                return null;
+            }
+            StringBuilder text = new StringBuilder(4096);
+            libpff_error_sprint(error, text, (IntPtr)text.Capacity);
+            libpff_error_free(ref error);
+            return text.ToString().Trim();
         }
 
         internal static void Free(ref IntPtr item)
@@ -73,7 +81,7 @@ namespace Aspose.Email
             if (item != IntPtr.Zero)
             {
                 libpff_item_free(ref item, ref error);
-                Check(1, ref error, "");
+                Message(ref error);
             }
         }
 
@@ -95,7 +103,7 @@ namespace Aspose.Email
                 uint entryType, valueType;
                 if (libpff_item_get_entry_type(item, set, index, out entryType, out valueType, ref map, ref error) != 1)
                 {
-                    Check(0, ref error, "", false);
+                    Message(ref error);
                     continue;
                 }
                 uint key = entryType;
@@ -106,13 +114,13 @@ namespace Aspose.Email
                     if (libpff_name_to_id_map_entry_get_type(map, out mapType, ref error) != 1 || mapType != (byte)'n'
                         || libpff_name_to_id_map_entry_get_number(map, out number, ref error) != 1)
                     {
-                        Check(0, ref error, "", false);
+                        Message(ref error);
                         continue;
                     }
                     key = number;
                 }
                 object value = ReadValue(item, set, entryType, valueType, ref error);
-                Check(0, ref error, "", false);
+                Message(ref error);
                 if (value != null)
                 {
                     properties[key] = value;
