@@ -2817,7 +2817,7 @@ namespace vMailO365BackupMigration.Upload
             }
             else
             {
-                ListViewItem item = listView2.SelectedItems[0];
+                ListViewItem item = listView2.SelectedItems.Count > 0 ? listView2.SelectedItems[0] : null;
                 if (item != null)
                 {
                     ServiceID = item.Text;

@@ -26,6 +26,17 @@ namespace vMailO365BackupMigration.Tests
         }
 
         [Fact]
+        public void LoadingAnEarlierFileWithNoneSelectedStaysOnStepOne()
+        {
+            using (Wizard wizard = new Wizard().Open())
+            {
+                wizard.Get<CheckBox>("checkBoxLoadSnap").Checked = true;
+                Assert.Null(wizard.Click("buttonMigrate"));
+                Assert.Equal(0, wizard.Step);
+            }
+        }
+
+        [Fact]
         public void AnEarlierFileThatIsGoneIsReportedAndStaysOnStepOne()
         {
             using (Wizard wizard = new Wizard())
