@@ -6,22 +6,22 @@ namespace Aspose.Email
 {
     public class MailMessage
     {
-        readonly MimeMessage mime;
+        internal readonly MimeMessage Mime;
 
         internal MailMessage(MimeMessage mime)
         {
-            this.mime = mime;
+            Mime = mime;
         }
 
-        public string Subject { get { return mime.Subject; } }
-        public string MessageId { get { return mime.MessageId; } }
+        public string Subject { get { return Mime.Subject; } }
+        public string MessageId { get { return Mime.MessageId; } }
 
         /// <summary>
         /// Writes the message as RFC 822 (.eml), the only format this stand-in writes.
         /// </summary>
         public void Save(Stream stream, SaveOptions options)
         {
-            mime.WriteTo(stream);
+            Mime.WriteTo(stream);
         }
     }
 

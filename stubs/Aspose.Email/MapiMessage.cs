@@ -51,7 +51,7 @@ namespace Aspose.Email.Mapi
                     int type;
                     long size;
                     Pff.Check(Pff.libpff_attachment_get_type(attachment, out type, ref error), ref error, "Unable to read an attachment");
-                    // Only attachments that hold data ('d'); embedded items and references are passed over.
+                    // Attachments that hold data ('d') and embedded messages ('i'); references are passed over.
                     if (type == 'd')
                     {
                         Pff.Check(Pff.libpff_attachment_get_data_size(attachment, out size, ref error), ref error, "Unable to read an attachment");
@@ -61,6 +61,19 @@ namespace Aspose.Email.Mapi
                             Pff.Check(-1, ref error, "Unable to read an attachment");
                         }
                         Attachments.Add(new MapiAttachment(Pff.ReadProperties(attachment, 0), data));
+                    }
+                    else if (type == 'i')
+                    {
+                        IntPtr embedded = IntPtr.Zero;
+                        Pff.Check(Pff.libpff_attachment_get_item(attachment, ref embedded, ref error), ref error, "Unable to read an attached message");
+                        try
+                        {
+                            Attachments.Add(new MapiAttachment(Pff.ReadProperties(attachment, 0), null, new MapiMessage(embedded)));
+                        }
+                        finally
+                        {
+                            Pff.Free(ref embedded);
+                        }
                     }
                 }
                 finally
@@ -159,7 +172,16 @@ namespace Aspose.Email.Mapi
             }
             foreach (MapiAttachment attachment in Attachments)
             {
-                builder.Attachments.Add(attachment.FileName, attachment.BinaryData);
+                if (attachment.Message != null)
+                {
+                    MessagePart part = new MessagePart { Message = attachment.Message.ToMailMessage(options).Mime };
+                    part.ContentDisposition = new ContentDisposition(ContentDisposition.Attachment) { FileName = attachment.FileName };
+                    builder.Attachments.Add(part);
+                }
+                else
+                {
+                    builder.Attachments.Add(attachment.FileName, attachment.BinaryData);
+                }
             }
             mime.Body = builder.ToMessageBody();
             return new MailMessage(mime);

@@ -42,6 +42,7 @@ namespace Aspose.Email
         [DllImport(Lib)] internal static extern int libpff_message_get_attachment(IntPtr message, int index, ref IntPtr attachment, ref IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_attachment_get_type(IntPtr attachment, out int type, ref IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_attachment_get_data_size(IntPtr attachment, out long size, ref IntPtr error);
+        [DllImport(Lib)] internal static extern int libpff_attachment_get_item(IntPtr attachment, ref IntPtr item, ref IntPtr error);
         [DllImport(Lib)] internal static extern IntPtr libpff_attachment_data_read_buffer(IntPtr attachment, byte[] buffer, IntPtr size, ref IntPtr error);
         [DllImport(Lib)] static extern int libpff_error_sprint(IntPtr error, StringBuilder text, IntPtr size);
         [DllImport(Lib)] static extern void libpff_error_free(ref IntPtr error);

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Exchange.WebServices.Data;
+using MimeKit;
 using Xunit;
 
 namespace vMailO365BackupMigration.Tests
@@ -33,6 +34,25 @@ namespace vMailO365BackupMigration.Tests
                 Assert.Equal(new[] { "Success" }, wizard.Query("Outlook.pst.db", "SELECT DISTINCT Status FROM MessageTable").Select(row => row[0]));
                 Assert.Equal(16, wizard.Query("Outlook.pst.db", "SELECT * FROM MessageTable").Count);
                 Assert.Equal(4, wizard.Query("Outlook.pst.db", "SELECT FolderEnteryID FROM FolderTable WHERE length(FolderEnteryID) = 48").Count);
+            }
+        }
+
+        [Fact]
+        public void AMailsAttachedMessagesAreUploadedWithIt()
+        {
+            using (Wizard wizard = new Wizard().Open())
+            {
+                wizard.Read(Wizard.TestData("Outlook.pst"));
+                wizard.CheckOnly("Top of Personal Folders\\Inbox\\");
+                wizard.Upload();
+                MimeMessage[] mails = wizard.MailboxFiles("Inbox", "*.eml").Select(file => MimeMessage.Load(file)).ToArray();
+                MimeMessage files = mails.Single(message => message.Subject == "Multiple attachments");
+                Assert.Equal(new[] { "Blue hills.jpg", "Sunset.jpg", "text file.txt" }, files.Attachments.OfType<MimePart>().Select(part => part.FileName).OrderBy(name => name));
+                MimeMessage mail = mails.Single(message => message.Subject == "this message contains embedded MSG");
+                MessagePart[] attached = mail.Attachments.OfType<MessagePart>().ToArray();
+                Assert.Equal(new[] { "message 1", "message 2" }, attached.Select(part => part.Message.Subject).OrderBy(subject => subject));
+                Assert.All(attached, part => Assert.NotEmpty(part.Message.From));
+                Assert.All(attached, part => Assert.False(string.IsNullOrEmpty(part.Message.TextBody)));
             }
         }
 
