@@ -1240,7 +1240,14 @@ namespace vMailO365BackupMigration.Upload
                                         // next run.
                                         if (!string.IsNullOrEmpty(_importMail_Status))
                                         {
-                                            SuccessItemsCount = SuccessItemsCount + 1;
+                                            if (_importMail_Status == "Success")
+                                            {
+                                                SuccessItemsCount = SuccessItemsCount + 1;
+                                            }
+                                            else
+                                            {
+                                                FailItemsCount = FailItemsCount + 1;
+                                            }
                                             AddListMessage(i.ToString(), eMessage.Subject, _importMail_Status);
                                             UpdateMessageTable(dbname, i.ToString(), replacePath(folderPath), _importMail_Status, MessageEntryId, folderEntryId, eMessage.Subject);
                                         }
@@ -1256,7 +1263,14 @@ namespace vMailO365BackupMigration.Upload
                                         // MessageId instead.
                                         if (!string.IsNullOrEmpty(_importMail_Status))
                                         {
-                                            SuccessItemsCount = SuccessItemsCount + 1;
+                                            if (_importMail_Status == "Success")
+                                            {
+                                                SuccessItemsCount = SuccessItemsCount + 1;
+                                            }
+                                            else
+                                            {
+                                                FailItemsCount = FailItemsCount + 1;
+                                            }
                                             AddListMessage(i.ToString(), eMessage.MessageId, _importMail_Status);
                                             UpdateMessageTable(dbname, i.ToString(), replacePath(folderPath), _importMail_Status, MessageEntryId, folderEntryId, eMessage.MessageId);
                                         }
