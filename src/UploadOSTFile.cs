@@ -1505,7 +1505,14 @@ namespace vMailO365BackupMigration.Upload
             // Reset at the start because Stop, "Upload Other Files" and closing the form all leave
             // it true.
             stop_uploading = false;
-            pst = PersonalStorage.FromFile(SourceOSTPath);
+            try
+            {
+                pst = PersonalStorage.FromFile(SourceOSTPath);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
             if (pst != null)
             {
                 try
