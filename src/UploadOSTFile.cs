@@ -337,9 +337,12 @@ namespace vMailO365BackupMigration.Upload
                     SQLiteCommand cmd = conn.CreateCommand();
                     cmd.CommandText = "select * from MessageTable where MessageEntryId=@MessageEntryId";
                     cmd.Parameters.AddWithValue("@MessageEntryId", MessageEntryId);
-                    if (cmd.ExecuteReader().HasRows)
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
-                        isFound = true;
+                        if (reader.HasRows)
+                        {
+                            isFound = true;
+                        }
                     }
                 }
 
@@ -431,6 +434,7 @@ namespace vMailO365BackupMigration.Upload
             try
             {
                 string outdbpath = Path.Combine(rootFolderPath, dbname + ".db");
+                closedatabaseconnection();
                 sqlite_conn = new SQLiteConnection("Data Source=" + outdbpath + ";Version=3;New=false;Compress=True;");
                 sqlite_conn.Open();
             }
@@ -1304,8 +1308,8 @@ namespace vMailO365BackupMigration.Upload
                     }
                     _refresh_message = "Done Folder Create : " + i.ToString() + " (" + fol.ContentCount.ToString() + ") " + folderPath;
                 }
-                // Stopped with the folder, so that it no longer overwrites the label.
-                refreshTimer.Enabled = false;
+                // Stopped and disposed with the folder, so that it no longer overwrites the label.
+                refreshTimer.Dispose();
             }
             catch
             {
@@ -2118,12 +2122,15 @@ namespace vMailO365BackupMigration.Upload
                 {
                     Email.Save(folder);
                     _importMail_Status = "Success";
-                    File.Delete(TempFilePath);
                 }
                 catch (Exception ex)
                 {
                     _importMail_Status = "Fail";
                     AddListMessage("", "Error : " + ex.Message, "");
+                }
+                finally
+                {
+                    File.Delete(TempFilePath);
                 }
                 Email = null;
             }
