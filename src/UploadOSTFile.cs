@@ -57,7 +57,7 @@ namespace vMailO365BackupMigration.Upload
         /// </summary>
         string _importMail_Status = "";
         public List<string> comboFolderList { get; set; }
-        private List<Item> _messgeListItems = new List<Item>();
+        private List<Item> _messageListItems = new List<Item>();
         /// <summary>
         /// Index of the wizard tab to show; every page change goes through this field.
         /// </summary>
@@ -77,7 +77,7 @@ namespace vMailO365BackupMigration.Upload
         public List<clsFolderList> FolderList { get; set; }
         public List<sourceFileList> sourceFileListData { get; set; }
         public ExchangeService exservices { get; set; }
-        public AccessParameters _access_paramiter { get; set; }
+        public AccessParameters _access_parameter { get; set; }
         public Office365LoginInterface _office365_interface { get; set; }
         public clsFolderList currentFolderInfo { get; set; }
         public bool source_connecting_thread { get; set; }
@@ -803,7 +803,7 @@ namespace vMailO365BackupMigration.Upload
         }
 
         /// <summary>
-        /// Collects one page of results into _messgeListItems and shows progress. The bar maximum
+        /// Collects one page of results into _messageListItems and shows progress. The bar maximum
         /// is the total plus 5, and the value is set only while it is below that maximum, so
         /// ProgressBar never gets an out-of-range value. message_counter keeps counting across
         /// pages; GetMessageList resets it.
@@ -833,7 +833,7 @@ namespace vMailO365BackupMigration.Upload
                     message_counter++;
                     try
                     {
-                        _messgeListItems.Add(item);
+                        _messageListItems.Add(item);
                         try
                         {
                             if (buttonMigrate.InvokeRequired)
@@ -878,7 +878,7 @@ namespace vMailO365BackupMigration.Upload
         void GetMessageList(Folder _selected_folder)
         {
             message_counter = 0;
-            _messgeListItems = new List<Item>();
+            _messageListItems = new List<Item>();
             int page = 0;
             FindItemsResults<Item> results = null;
             ItemView view = new ItemView(10);
@@ -926,20 +926,20 @@ namespace vMailO365BackupMigration.Upload
                 {
                     AddListMessage("0", "Please wait.. clean folder message", "clean");
                     GetMessageList(folinfo);
-                    if (_messgeListItems != null)
+                    if (_messageListItems != null)
                     {
-                        int counter = _messgeListItems.Count;
+                        int counter = _messageListItems.Count;
                         // Iterates a copy because each deleted item is removed from
-                        // _messgeListItems inside the loop. message_counter counts down to show
+                        // _messageListItems inside the loop. message_counter counts down to show
                         // how many items remain. An item whose delete fails is skipped and stays
                         // on the server.
-                        Item[] itemscollection = _messgeListItems.ToArray();
+                        Item[] itemscollection = _messageListItems.ToArray();
                         foreach (Item item in itemscollection)
                         {
                             try
                             {
                                 item.Delete(DeleteMode.HardDelete);
-                                _messgeListItems.Remove(item);
+                                _messageListItems.Remove(item);
                                 message_counter = message_counter - 1;
                                 if (buttonMigrate.InvokeRequired)
                                 {
@@ -1108,18 +1108,18 @@ namespace vMailO365BackupMigration.Upload
                         MessageInfoCollection _corrupted_messages = fol.GetContents(checkBoxCorrupted.Checked);
                         if (_corrupted_messages != null)
                         {
-                            foreach (MessageInfo _messgageInfo in _corrupted_messages)
+                            foreach (MessageInfo _messageInfo in _corrupted_messages)
                             {
                                 UploadItems _tempItem = new UploadItems();
                                 _tempItem.FolderEntryId = folderEntryId;
-                                _tempItem.MessageEntryId = _messgageInfo.EntryIdString;
+                                _tempItem.MessageEntryId = _messageInfo.EntryIdString;
                                 // For an id not yet listed, checkItemsDB appends it and returns
                                 // false, so the id gets a row with the placeholder status
                                 // "--------". InsertMessageTable also refuses an id that already
                                 // has a row anywhere in MessageTable.
                                 if (!checkItemsDB(_tempItem))
                                 {
-                                    InsertMessageTable(dbname, retindex.ToString(), replacePath(folderPath), "--------", _messgageInfo.EntryIdString, folderEntryId);
+                                    InsertMessageTable(dbname, retindex.ToString(), replacePath(folderPath), "--------", _messageInfo.EntryIdString, folderEntryId);
                                 }
                                 retindex++;
                                 _refresh_message = "(" + retindex.ToString() + ") " + folderPath;
@@ -1133,14 +1133,14 @@ namespace vMailO365BackupMigration.Upload
                         if (_currentMessages != null)
                         {
                             int retindex = 0;
-                            foreach (string _messgageInfo in _currentMessages)
+                            foreach (string _messageEntryId in _currentMessages)
                             {
                                 UploadItems _tempItem = new UploadItems();
                                 _tempItem.FolderEntryId = folderEntryId;
-                                _tempItem.MessageEntryId = _messgageInfo;
+                                _tempItem.MessageEntryId = _messageEntryId;
                                 if (!checkItemsDB(_tempItem))
                                 {
-                                    InsertMessageTable(dbname, retindex.ToString(), replacePath(folderPath), "--------", _messgageInfo, folderEntryId);
+                                    InsertMessageTable(dbname, retindex.ToString(), replacePath(folderPath), "--------", _messageEntryId, folderEntryId);
                                 }
                                 retindex++;
                                 _refresh_message = "(" + retindex.ToString() + ") " + folderPath;
@@ -1629,7 +1629,7 @@ namespace vMailO365BackupMigration.Upload
                 // still open, and only then is the connection closed. Going back to step 0 and
                 // reading a file opens a new connection before the next run.
                 ReleaseStore();
-                this.GenrateReport(ServiceID);
+                this.GenerateReport(ServiceID);
             }
             this.closedatabaseconnection();
             if (button2.InvokeRequired)
@@ -1658,7 +1658,7 @@ namespace vMailO365BackupMigration.Upload
         /// sqlite_conn, then opens it with the shell's default handler. sqlite_conn must still be
         /// open when this runs.
         /// </summary>
-        private void GenrateReport(string JOBNAME)
+        private void GenerateReport(string JOBNAME)
         {
             string rulepath = PathCombine(rootFolderPath, JOBNAME + ".html");
             FileStream fs = null;
@@ -3379,7 +3379,7 @@ namespace vMailO365BackupMigration.Upload
         private void buttonFinish_Click(object sender, EventArgs e)
         {
             opendatabaseconnection(dbname);
-            GenrateReport(ServiceID);
+            GenerateReport(ServiceID);
             closedatabaseconnection();
             this.Close();
         }
