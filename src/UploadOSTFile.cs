@@ -2179,12 +2179,12 @@ namespace vMailO365BackupMigration.Upload
                 Microsoft.Exchange.WebServices.Data.Contact contact = new Microsoft.Exchange.WebServices.Data.Contact(exservices);
                 if (contact != null)
                 {
-                    Microsoft.Exchange.WebServices.Data.PhysicalAddressEntry _phyentryNew = new Microsoft.Exchange.WebServices.Data.PhysicalAddressEntry();
-                    Microsoft.Exchange.WebServices.Data.PhysicalAddressEntry _phyentryNew2 = new Microsoft.Exchange.WebServices.Data.PhysicalAddressEntry();
-                    Microsoft.Exchange.WebServices.Data.PhysicalAddressEntry _phyentryNew3 = new Microsoft.Exchange.WebServices.Data.PhysicalAddressEntry();
-                    Microsoft.Exchange.WebServices.Data.EmailAddress _emailAddress = new Microsoft.Exchange.WebServices.Data.EmailAddress();
+                    Microsoft.Exchange.WebServices.Data.PhysicalAddressEntry _businessAddressEntry = new Microsoft.Exchange.WebServices.Data.PhysicalAddressEntry();
+                    Microsoft.Exchange.WebServices.Data.PhysicalAddressEntry _homeAddressEntry = new Microsoft.Exchange.WebServices.Data.PhysicalAddressEntry();
+                    Microsoft.Exchange.WebServices.Data.PhysicalAddressEntry _otherAddressEntry = new Microsoft.Exchange.WebServices.Data.PhysicalAddressEntry();
                     Microsoft.Exchange.WebServices.Data.EmailAddress _emailAddress1 = new Microsoft.Exchange.WebServices.Data.EmailAddress();
                     Microsoft.Exchange.WebServices.Data.EmailAddress _emailAddress2 = new Microsoft.Exchange.WebServices.Data.EmailAddress();
+                    Microsoft.Exchange.WebServices.Data.EmailAddress _emailAddress3 = new Microsoft.Exchange.WebServices.Data.EmailAddress();
                     string displayName = mContact.NameInfo.DisplayName;
                     if (!string.IsNullOrEmpty(displayName))
                     {
@@ -2260,106 +2260,106 @@ namespace vMailO365BackupMigration.Upload
                         string HomeAddress = mContact.PhysicalAddresses.HomeAddress.Address;
                         if (!string.IsNullOrEmpty(HomeAddress))
                         {
-                            _phyentryNew2.Street = HomeAddress;
+                            _homeAddressEntry.Street = HomeAddress;
                         }
                         string HomeCity = mContact.PhysicalAddresses.HomeAddress.City;
                         if (!string.IsNullOrEmpty(HomeCity))
                         {
-                            _phyentryNew2.City = HomeCity;
+                            _homeAddressEntry.City = HomeCity;
                         }
                         string HomeCountry = mContact.PhysicalAddresses.HomeAddress.Country;
                         if (!string.IsNullOrEmpty(HomeCountry))
                         {
-                            _phyentryNew2.CountryOrRegion = HomeCountry;
+                            _homeAddressEntry.CountryOrRegion = HomeCountry;
                         }
                         string HomeCountryCode = mContact.PhysicalAddresses.HomeAddress.CountryCode;
                         if (!string.IsNullOrEmpty(HomeCountryCode))
                         {
-                            _phyentryNew2.CountryOrRegion = _phyentryNew2.CountryOrRegion + HomeCountryCode;
+                            _homeAddressEntry.CountryOrRegion = _homeAddressEntry.CountryOrRegion + HomeCountryCode;
                         }
                         string HomePostalCode = mContact.PhysicalAddresses.HomeAddress.PostalCode;
                         if (!string.IsNullOrEmpty(HomePostalCode))
                         {
-                            _phyentryNew2.PostalCode = HomePostalCode;
+                            _homeAddressEntry.PostalCode = HomePostalCode;
                         }
                         string HomePostOfficeBox = mContact.PhysicalAddresses.HomeAddress.PostOfficeBox;
                         string HomeStateOrProvince = mContact.PhysicalAddresses.HomeAddress.StateOrProvince;
                         if (!string.IsNullOrEmpty(HomeStateOrProvince))
                         {
-                            _phyentryNew2.State = HomeStateOrProvince;
+                            _homeAddressEntry.State = HomeStateOrProvince;
                         }
                         string HomeStreet = mContact.PhysicalAddresses.HomeAddress.Street;
                         if (!string.IsNullOrEmpty(HomeStreet))
                         {
-                            _phyentryNew2.Street = HomeStreet;
+                            _homeAddressEntry.Street = HomeStreet;
                         }
                         string WorkAddress = mContact.PhysicalAddresses.WorkAddress.Address;
                         if (!string.IsNullOrEmpty(WorkAddress))
                         {
-                            _phyentryNew.Street = WorkAddress;
+                            _businessAddressEntry.Street = WorkAddress;
                         }
                         string WorkCity = mContact.PhysicalAddresses.WorkAddress.City;
                         if (!string.IsNullOrEmpty(WorkCity))
                         {
-                            _phyentryNew.City = WorkCity;
+                            _businessAddressEntry.City = WorkCity;
                         }
                         string WorkCountry = mContact.PhysicalAddresses.WorkAddress.Country;
                         if (!string.IsNullOrEmpty(WorkCountry))
                         {
-                            _phyentryNew.CountryOrRegion = WorkCountry;
+                            _businessAddressEntry.CountryOrRegion = WorkCountry;
                         }
                         string WorkCountryCode = mContact.PhysicalAddresses.WorkAddress.CountryCode;
                         string WorkPostalCode = mContact.PhysicalAddresses.WorkAddress.PostalCode;
                         if (!string.IsNullOrEmpty(WorkPostalCode))
                         {
-                            _phyentryNew.PostalCode = WorkPostalCode;
+                            _businessAddressEntry.PostalCode = WorkPostalCode;
                         }
                         string WorkPostOfficeBox = mContact.PhysicalAddresses.WorkAddress.PostOfficeBox;
                         string WorkStateOrProvince = mContact.PhysicalAddresses.WorkAddress.StateOrProvince;
                         if (!string.IsNullOrEmpty(WorkStateOrProvince))
                         {
-                            _phyentryNew.State = WorkStateOrProvince;
+                            _businessAddressEntry.State = WorkStateOrProvince;
                         }
                         string WorkStreet = mContact.PhysicalAddresses.WorkAddress.Street;
                         if (!string.IsNullOrEmpty(WorkStreet))
                         {
-                            _phyentryNew.Street = WorkStreet;
+                            _businessAddressEntry.Street = WorkStreet;
                         }
                         string OtherAddress = mContact.PhysicalAddresses.OtherAddress.Address;
                         if (!string.IsNullOrEmpty(OtherAddress))
                         {
-                            _phyentryNew3.Street = OtherAddress;
+                            _otherAddressEntry.Street = OtherAddress;
                         }
                         string OtherCity = mContact.PhysicalAddresses.OtherAddress.City;
                         if (!string.IsNullOrEmpty(OtherCity))
                         {
-                            _phyentryNew3.City = OtherCity;
+                            _otherAddressEntry.City = OtherCity;
                         }
                         string OtherCountry = mContact.PhysicalAddresses.OtherAddress.Country;
                         if (!string.IsNullOrEmpty(OtherCountry))
                         {
-                            _phyentryNew3.CountryOrRegion = OtherCountry;
+                            _otherAddressEntry.CountryOrRegion = OtherCountry;
                         }
                         string OtherCountryCode = mContact.PhysicalAddresses.OtherAddress.CountryCode;
                         string OtherPostalCode = mContact.PhysicalAddresses.OtherAddress.PostalCode;
                         if (!string.IsNullOrEmpty(OtherPostalCode))
                         {
-                            _phyentryNew3.PostalCode = OtherPostalCode;
+                            _otherAddressEntry.PostalCode = OtherPostalCode;
                         }
                         string OtherPostOfficeBox = mContact.PhysicalAddresses.OtherAddress.PostOfficeBox;
                         string OtherStateOrProvince = mContact.PhysicalAddresses.OtherAddress.StateOrProvince;
                         if (!string.IsNullOrEmpty(OtherStateOrProvince))
                         {
-                            _phyentryNew3.State = OtherStateOrProvince;
+                            _otherAddressEntry.State = OtherStateOrProvince;
                         }
                         string OtherStreet = mContact.PhysicalAddresses.OtherAddress.Street;
                         if (!string.IsNullOrEmpty(OtherStreet))
                         {
-                            _phyentryNew3.Street = OtherStreet;
+                            _otherAddressEntry.Street = OtherStreet;
                         }
-                        contact.PhysicalAddresses[Microsoft.Exchange.WebServices.Data.PhysicalAddressKey.Home] = _phyentryNew2;
-                        contact.PhysicalAddresses[Microsoft.Exchange.WebServices.Data.PhysicalAddressKey.Business] = (_phyentryNew);
-                        contact.PhysicalAddresses[Microsoft.Exchange.WebServices.Data.PhysicalAddressKey.Other] = _phyentryNew3;
+                        contact.PhysicalAddresses[Microsoft.Exchange.WebServices.Data.PhysicalAddressKey.Home] = _homeAddressEntry;
+                        contact.PhysicalAddresses[Microsoft.Exchange.WebServices.Data.PhysicalAddressKey.Business] = _businessAddressEntry;
+                        contact.PhysicalAddresses[Microsoft.Exchange.WebServices.Data.PhysicalAddressKey.Other] = _otherAddressEntry;
                     }
                     catch
                     {
@@ -2369,65 +2369,65 @@ namespace vMailO365BackupMigration.Upload
                     // dropped.
                     try
                     {
-                        bool DisplayName_0 = false;
-                        string ElectronicAddresses_0 = mContact.ElectronicAddresses.Email1.DisplayName;
-                        if (!string.IsNullOrEmpty(ElectronicAddresses_0))
+                        bool hasEmail1 = false;
+                        string Email1DisplayName = mContact.ElectronicAddresses.Email1.DisplayName;
+                        if (!string.IsNullOrEmpty(Email1DisplayName))
                         {
-                            _emailAddress.Name = ElectronicAddresses_0;
-                            DisplayName_0 = true;
+                            _emailAddress1.Name = Email1DisplayName;
+                            hasEmail1 = true;
                         }
-                        string Address = mContact.ElectronicAddresses.Email1.EmailAddress;
-                        if (!string.IsNullOrEmpty(Address))
+                        string Email1Address = mContact.ElectronicAddresses.Email1.EmailAddress;
+                        if (!string.IsNullOrEmpty(Email1Address))
                         {
-                            _emailAddress.Address = Address;
-                            DisplayName_0 = true;
+                            _emailAddress1.Address = Email1Address;
+                            hasEmail1 = true;
                         }
-                        bool DisplayName_1 = false;
-                        string ElectronicAddresses_1 = mContact.ElectronicAddresses.Email2.DisplayName;
-                        if (!string.IsNullOrEmpty(ElectronicAddresses_1))
+                        bool hasEmail2 = false;
+                        string Email2DisplayName = mContact.ElectronicAddresses.Email2.DisplayName;
+                        if (!string.IsNullOrEmpty(Email2DisplayName))
                         {
-                            _emailAddress1.Name = ElectronicAddresses_1;
-                            DisplayName_1 = true;
+                            _emailAddress2.Name = Email2DisplayName;
+                            hasEmail2 = true;
                         }
-                        string Address1 = mContact.ElectronicAddresses.Email2.EmailAddress;
-                        if (!string.IsNullOrEmpty(Address1))
+                        string Email2Address = mContact.ElectronicAddresses.Email2.EmailAddress;
+                        if (!string.IsNullOrEmpty(Email2Address))
                         {
-                            _emailAddress1.Address = Address1;
-                            DisplayName_1 = true;
+                            _emailAddress2.Address = Email2Address;
+                            hasEmail2 = true;
                         }
-                        bool DisplayName_2 = false;
-                        string ElectronicAddresses_2 = mContact.ElectronicAddresses.Email3.DisplayName;
-                        if (!string.IsNullOrEmpty(ElectronicAddresses_2))
+                        bool hasEmail3 = false;
+                        string Email3DisplayName = mContact.ElectronicAddresses.Email3.DisplayName;
+                        if (!string.IsNullOrEmpty(Email3DisplayName))
                         {
-                            _emailAddress2.Name = ElectronicAddresses_2;
-                            DisplayName_2 = true;
+                            _emailAddress3.Name = Email3DisplayName;
+                            hasEmail3 = true;
                         }
-                        string Address2 = mContact.ElectronicAddresses.Email3.EmailAddress;
-                        if (!string.IsNullOrEmpty(Address2))
+                        string Email3Address = mContact.ElectronicAddresses.Email3.EmailAddress;
+                        if (!string.IsNullOrEmpty(Email3Address))
                         {
-                            _emailAddress2.Address = Address2;
-                            DisplayName_2 = true;
+                            _emailAddress3.Address = Email3Address;
+                            hasEmail3 = true;
                         }
-                        if (DisplayName_0)
-                        {
-                            if (_emailAddress.Address != null)
-                            {
-                                contact.EmailAddresses[Microsoft.Exchange.WebServices.Data.EmailAddressKey.EmailAddress1] = _emailAddress;
-                            }
-                        }
-
-                        if (DisplayName_1)
+                        if (hasEmail1)
                         {
                             if (_emailAddress1.Address != null)
                             {
-                                contact.EmailAddresses[Microsoft.Exchange.WebServices.Data.EmailAddressKey.EmailAddress2] = _emailAddress1;
+                                contact.EmailAddresses[Microsoft.Exchange.WebServices.Data.EmailAddressKey.EmailAddress1] = _emailAddress1;
                             }
                         }
-                        if (DisplayName_2)
+
+                        if (hasEmail2)
                         {
                             if (_emailAddress2.Address != null)
                             {
-                                contact.EmailAddresses[Microsoft.Exchange.WebServices.Data.EmailAddressKey.EmailAddress3] = _emailAddress2;
+                                contact.EmailAddresses[Microsoft.Exchange.WebServices.Data.EmailAddressKey.EmailAddress2] = _emailAddress2;
+                            }
+                        }
+                        if (hasEmail3)
+                        {
+                            if (_emailAddress3.Address != null)
+                            {
+                                contact.EmailAddresses[Microsoft.Exchange.WebServices.Data.EmailAddressKey.EmailAddress3] = _emailAddress3;
                             }
                         }
                     }
@@ -2457,15 +2457,15 @@ namespace vMailO365BackupMigration.Upload
                         {
                             contact.PhoneNumbers[Microsoft.Exchange.WebServices.Data.PhoneNumberKey.Callback] = CallbackTelephoneNumber;
                         }
-                        string HomeFax_0 = removeSpecialChar(mContact.ElectronicAddresses.HomeFax.FaxNumber);
-                        if (!string.IsNullOrEmpty(HomeFax_0))
+                        string HomeFax = removeSpecialChar(mContact.ElectronicAddresses.HomeFax.FaxNumber);
+                        if (!string.IsNullOrEmpty(HomeFax))
                         {
-                            contact.PhoneNumbers[Microsoft.Exchange.WebServices.Data.PhoneNumberKey.HomeFax] = HomeFax_0;
+                            contact.PhoneNumbers[Microsoft.Exchange.WebServices.Data.PhoneNumberKey.HomeFax] = HomeFax;
                         }
-                        string BusinessFax_0 = removeSpecialChar(mContact.ElectronicAddresses.BusinessFax.FaxNumber);
-                        if (!string.IsNullOrEmpty(BusinessFax_0))
+                        string BusinessFax = removeSpecialChar(mContact.ElectronicAddresses.BusinessFax.FaxNumber);
+                        if (!string.IsNullOrEmpty(BusinessFax))
                         {
-                            contact.PhoneNumbers[Microsoft.Exchange.WebServices.Data.PhoneNumberKey.BusinessFax] = BusinessFax_0;
+                            contact.PhoneNumbers[Microsoft.Exchange.WebServices.Data.PhoneNumberKey.BusinessFax] = BusinessFax;
                         }
                         string CarTelephoneNumber = removeSpecialChar(mContact.Telephones.CarTelephoneNumber);
                         if (!string.IsNullOrEmpty(CarTelephoneNumber))
