@@ -1205,28 +1205,28 @@ namespace vMailO365BackupMigration.Upload
                             {
                                 Aspose.Email.Mapi.MapiMessage _mapiMessageItems = pst.ExtractMessage(MessageEntryId);
                                 eMessage = _mapiMessageItems.ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions());
-                                string maxFileSize = GetFileSize(GetObjectSize(eMessage));
+                                string messageSize = GetFileSize(GetObjectSize(eMessage));
                                 if (buttonFinish.InvokeRequired)
                                 {
                                     buttonFinish.Invoke((MethodInvoker)delegate
                                     {
                                         if (_mapiMessageItems.Subject != null)
                                         {
-                                            progressStatus.Text = "Uploading Message :  (" + maxFileSize.ToString() + ")  --- " + _mapiMessageItems.Subject;
+                                            progressStatus.Text = "Uploading Message :  (" + messageSize.ToString() + ")  --- " + _mapiMessageItems.Subject;
                                         }
                                         else
                                         {
-                                            progressStatus.Text = "Uploading Message :  (" + maxFileSize.ToString() + ")";
+                                            progressStatus.Text = "Uploading Message :  (" + messageSize.ToString() + ")";
                                         }
                                     });
                                 }
                                 else if (_mapiMessageItems.Subject != null)
                                 {
-                                    progressStatus.Text = "Uploading Message :  (" + maxFileSize.ToString() + ")  --- " + _mapiMessageItems.Subject;
+                                    progressStatus.Text = "Uploading Message :  (" + messageSize.ToString() + ")  --- " + _mapiMessageItems.Subject;
                                 }
                                 else
                                 {
-                                    progressStatus.Text = "Uploading Message :  (" + maxFileSize.ToString() + ")";
+                                    progressStatus.Text = "Uploading Message :  (" + messageSize.ToString() + ")";
                                 }
                                 // Cleared right before the import so that a value left by the
                                 // previous message can't be read as this one's result. The Import
@@ -1578,22 +1578,22 @@ namespace vMailO365BackupMigration.Upload
                                         {
                                             button2.Invoke((MethodInvoker)delegate
                                             {
-                                                TreeNode _temp1 = this.AppendTreePath(folderPath, RootNode);
+                                                TreeNode folderNode = this.AppendTreePath(folderPath, RootNode);
                                                 clsFolderList _tempFolderAdd = new clsFolderList();
                                                 _tempFolderAdd._ews_folderInfo = CurrentFolder;
-                                                _tempFolderAdd.TreeNode = _temp1;
-                                                _tempFolderAdd.FullPath = _temp1.FullPath;
+                                                _tempFolderAdd.TreeNode = folderNode;
+                                                _tempFolderAdd.FullPath = folderNode.FullPath;
                                                 FolderList.Add(_tempFolderAdd);
 
                                             });
                                         }
                                         else
                                         {
-                                            TreeNode _temp1 = this.AppendTreePath(folderPath, RootNode);
+                                            TreeNode folderNode = this.AppendTreePath(folderPath, RootNode);
                                             clsFolderList _tempFolderAdd = new clsFolderList();
                                             _tempFolderAdd._ews_folderInfo = CurrentFolder;
-                                            _tempFolderAdd.TreeNode = _temp1;
-                                            _tempFolderAdd.FullPath = _temp1.FullPath;
+                                            _tempFolderAdd.TreeNode = folderNode;
+                                            _tempFolderAdd.FullPath = folderNode.FullPath;
                                             FolderList.Add(_tempFolderAdd);
 
                                         }
@@ -1660,16 +1660,16 @@ namespace vMailO365BackupMigration.Upload
         /// </summary>
         private void GenerateReport(string JOBNAME)
         {
-            string rulepath = PathCombine(rootFolderPath, JOBNAME + ".html");
+            string reportPath = PathCombine(rootFolderPath, JOBNAME + ".html");
             FileStream fs = null;
             try
             {
                 // The old file is removed first because FileMode.OpenOrCreate does not truncate.
                 // If the delete fails, a shorter new report leaves the tail of the old one after
                 // </html>.
-                if (File.Exists(rulepath))
+                if (File.Exists(reportPath))
                 {
-                    File.Delete(rulepath);
+                    File.Delete(reportPath);
                 }
             }
             catch
@@ -1678,7 +1678,7 @@ namespace vMailO365BackupMigration.Upload
             }
 
 
-            fs = new FileStream(rulepath, FileMode.OpenOrCreate);
+            fs = new FileStream(reportPath, FileMode.OpenOrCreate);
             using (var file = new StreamWriter(fs, Encoding.UTF8, 512))
             {
                 try
@@ -1686,7 +1686,7 @@ namespace vMailO365BackupMigration.Upload
 
                     var s = new StringBuilder();
                     string indent = "\t";
-                    string sendings = "";
+                    string reportHtml = "";
                     s.AppendLine("<html>");
                     s.AppendLine(indent + "<head>");
                     // The styles and the sortable table come from public CDNs, so without network
@@ -1728,7 +1728,7 @@ namespace vMailO365BackupMigration.Upload
                             // shows them as "//".
                             s5 = s5.Replace("||", "//");
                             string s6 = reader.GetString(reader.GetOrdinal("Status"));
-                            var Sendprogress = new[]{
+                            var rowCells = new[]{
                                          s1,
                                        s2,
                                          s3,
@@ -1737,7 +1737,7 @@ namespace vMailO365BackupMigration.Upload
                                          s6
                              };
                             s.AppendLine("<tr>");
-                            foreach (var item in Sendprogress.ToArray())
+                            foreach (var item in rowCells.ToArray())
                                 s.AppendFormat("<td>{0}</td>", System.Net.WebUtility.HtmlEncode(item));
                             s.AppendLine("</tr>");
                         }
@@ -1749,12 +1749,12 @@ namespace vMailO365BackupMigration.Upload
                     s.AppendLine(indent + indent + "</table></div></div>");
                     s.AppendLine(indent + "</body>");
                     s.AppendLine("</html>");
-                    sendings = s.ToString();
+                    reportHtml = s.ToString();
 
-                    file.WriteLine(sendings);
+                    file.WriteLine(reportHtml);
                     file.Flush();
                     file.Close();
-                    System.Diagnostics.Process.Start(rulepath);
+                    System.Diagnostics.Process.Start(reportPath);
                 }
                 catch
                 {
@@ -3037,12 +3037,12 @@ namespace vMailO365BackupMigration.Upload
                             tb.Load(reader);
                             if (tb != null)
                             {
-                                foreach (DataRow itempg in tb.Rows)
+                                foreach (DataRow row in tb.Rows)
                                 {
-                                    string FolderEntryID = itempg.ItemArray[0].ToString();
+                                    string FolderEntryID = row.ItemArray[0].ToString();
                                     // Stored states come from bool.ToString, i.e. "True" or
                                     // "False", hence the lower-casing.
-                                    string CheckedStatus = itempg.ItemArray[1].ToString().ToLower();
+                                    string CheckedStatus = row.ItemArray[1].ToString().ToLower();
                                     pstFolder fol = GetFolderInfo(FolderEntryID);
                                     if (fol != null)
                                     {
@@ -3324,9 +3324,9 @@ namespace vMailO365BackupMigration.Upload
                     tb.Load(reader);
                     if (tb != null)
                     {
-                        foreach (DataRow itempg in tb.Rows)
+                        foreach (DataRow row in tb.Rows)
                         {
-                            ret = itempg.ItemArray[0].ToString();
+                            ret = row.ItemArray[0].ToString();
                         }
                     }
                 }
