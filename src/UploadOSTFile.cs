@@ -262,8 +262,8 @@ namespace vMailO365BackupMigration.Upload
             string HexAlphabet = "0123456789ABCDEF";
             foreach (byte B in Bytes)
             {
-                Result.Append(HexAlphabet[(int)(B >> 4)]);
-                Result.Append(HexAlphabet[(int)(B & 0xF)]);
+                Result.Append(HexAlphabet[B >> 4]);
+                Result.Append(HexAlphabet[B & 0xF]);
             }
             return Result.ToString();
         }
@@ -283,7 +283,7 @@ namespace vMailO365BackupMigration.Upload
                                0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x0A, 0x0B, 0x0C, 0x0D,
                                0x0E, 0x0F };
             int x = 0, y = 0;
-            for (y = 0; y < ((Hex.Length)); y += 2)
+            for (y = 0; y < Hex.Length; y += 2)
             {
                 Bytes[x] = (byte)((HexValue[char.ToUpper(Hex[y + 0]) - '0'] << 4)
                                         | HexValue[char.ToUpper(Hex[y + 1]) - '0']);
@@ -452,7 +452,7 @@ namespace vMailO365BackupMigration.Upload
 
             try
             {
-                SQLiteCommand cmd = (SQLiteCommand)conn.CreateCommand();
+                SQLiteCommand cmd = conn.CreateCommand();
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
             }
@@ -764,7 +764,7 @@ namespace vMailO365BackupMigration.Upload
                         listView1.EnsureVisible(listView1.Items.Count - 1);
                         listView1.Invalidate();
                         listView1.Update();
-                        labelSuccess.Text = (SuccessItemsCount.ToString());
+                        labelSuccess.Text = SuccessItemsCount.ToString();
                         labelFail.Text = FailItemsCount.ToString();
                         progressBar1.Value = int.Parse(i);
                     }
@@ -791,7 +791,7 @@ namespace vMailO365BackupMigration.Upload
                     listView1.EnsureVisible(listView1.Items.Count - 1);
                     listView1.Invalidate();
                     listView1.Update();
-                    labelSuccess.Text = (SuccessItemsCount.ToString());
+                    labelSuccess.Text = SuccessItemsCount.ToString();
                     labelFail.Text = FailItemsCount.ToString();
                     progressBar1.Value = int.Parse(i);
                 }
@@ -846,7 +846,7 @@ namespace vMailO365BackupMigration.Upload
                                         {
                                             toolStripProgressBar1.Value = message_counter;
                                         }
-                                        progressStatus.Text = "Loading Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject.ToString() + " )";
+                                        progressStatus.Text = "Loading Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject + " )";
                                     }
                                 });
                             }
@@ -856,7 +856,7 @@ namespace vMailO365BackupMigration.Upload
                                 {
                                     toolStripProgressBar1.Value = message_counter;
                                 }
-                                progressStatus.Text = "Loading Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject.ToString() + " )";
+                                progressStatus.Text = "Loading Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject + " )";
                             }
                         }
                         catch
@@ -951,7 +951,7 @@ namespace vMailO365BackupMigration.Upload
                                             {
                                                 toolStripProgressBar1.Value = message_counter;
                                             }
-                                            progressStatus.Text = "Delete Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject.ToString() + " )";
+                                            progressStatus.Text = "Delete Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject + " )";
                                         }
                                     });
                                 }
@@ -961,7 +961,7 @@ namespace vMailO365BackupMigration.Upload
                                     {
                                         toolStripProgressBar1.Value = message_counter;
                                     }
-                                    progressStatus.Text = "Delete Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject.ToString() + " )";
+                                    progressStatus.Text = "Delete Message : " + message_counter.ToString() + "/" + counter.ToString() + ": ( " + item.Subject + " )";
                                 }
                             }
                             catch
@@ -1212,21 +1212,21 @@ namespace vMailO365BackupMigration.Upload
                                     {
                                         if (_mapiMessageItems.Subject != null)
                                         {
-                                            progressStatus.Text = "Uploading Message :  (" + messageSize.ToString() + ")  --- " + _mapiMessageItems.Subject;
+                                            progressStatus.Text = "Uploading Message :  (" + messageSize + ")  --- " + _mapiMessageItems.Subject;
                                         }
                                         else
                                         {
-                                            progressStatus.Text = "Uploading Message :  (" + messageSize.ToString() + ")";
+                                            progressStatus.Text = "Uploading Message :  (" + messageSize + ")";
                                         }
                                     });
                                 }
                                 else if (_mapiMessageItems.Subject != null)
                                 {
-                                    progressStatus.Text = "Uploading Message :  (" + messageSize.ToString() + ")  --- " + _mapiMessageItems.Subject;
+                                    progressStatus.Text = "Uploading Message :  (" + messageSize + ")  --- " + _mapiMessageItems.Subject;
                                 }
                                 else
                                 {
-                                    progressStatus.Text = "Uploading Message :  (" + messageSize.ToString() + ")";
+                                    progressStatus.Text = "Uploading Message :  (" + messageSize + ")";
                                 }
                                 // Cleared right before the import so that a value left by the
                                 // previous message can't be read as this one's result. The Import
@@ -1703,7 +1703,7 @@ namespace vMailO365BackupMigration.Upload
                     s.AppendLine(indent + indent + "<table class=\"table table-striped table-bordered table-striped\" data-sort-order=\"desc\"  data-toggle=\"table\" >");
                     s.Append(indent + indent + indent + "<thead>");
                     s.Append(indent + indent + indent + "<tr>");
-                    foreach (var headerText in new[] { "SNo", "FileName", "ItemNo", "Subject", "FolderPath", "Status" }.ToArray())
+                    foreach (var headerText in new[] { "SNo", "FileName", "ItemNo", "Subject", "FolderPath", "Status" })
                         s.AppendFormat("<th data-field=\"{0}\" data-sortable=\"true\">{0}</th>", headerText);
                     s.AppendLine("</tr>");
                     s.AppendLine("</thead>");
@@ -1737,7 +1737,7 @@ namespace vMailO365BackupMigration.Upload
                                          s6
                              };
                             s.AppendLine("<tr>");
-                            foreach (var item in rowCells.ToArray())
+                            foreach (var item in rowCells)
                                 s.AppendFormat("<td>{0}</td>", System.Net.WebUtility.HtmlEncode(item));
                             s.AppendLine("</tr>");
                         }
@@ -1817,15 +1817,15 @@ namespace vMailO365BackupMigration.Upload
                 {
                     FolderType = "IPF.Activity";
                 }
-                else if ((FolderType.ToLower().Contains("task")) || (FolderType.ToLower().Contains("task")))
+                else if (FolderType.ToLower().Contains("task"))
                 {
                     FolderType = "IPF.Task";
                 }
-                else if ((FolderType.ToLower().Contains("StickyNote")) || (FolderType.ToLower().Contains("stickynote")))
+                else if (FolderType.ToLower().Contains("stickynote"))
                 {
                     FolderType = "IPF.StickyNote";
                 }
-                else if ((FolderType.ToLower().Contains("contact")) || (FolderType.ToLower().Contains("contact")))
+                else if (FolderType.ToLower().Contains("contact"))
                 {
                     FolderType = "IPF.Contact";
                 }
@@ -2021,8 +2021,7 @@ namespace vMailO365BackupMigration.Upload
         {
             try
             {
-                var f = CreateFolder(folderpath, folderType);
-                return f;
+                return CreateFolder(folderpath, folderType);
             }
             catch (Exception ex)
             {
@@ -2700,9 +2699,7 @@ namespace vMailO365BackupMigration.Upload
             try
             {
                 Microsoft.Exchange.WebServices.Data.Task task = new Microsoft.Exchange.WebServices.Data.Task(service);
-                Aspose.Email.Mapi.MapiTask mTask = new Aspose.Email.Mapi.MapiTask();
-
-                mTask = (Aspose.Email.Mapi.MapiTask)message.ToMapiMessageItem();
+                Aspose.Email.Mapi.MapiTask mTask = (Aspose.Email.Mapi.MapiTask)message.ToMapiMessageItem();
                 try
                 {
                     task.Body = mTask.Body;
@@ -2754,9 +2751,7 @@ namespace vMailO365BackupMigration.Upload
             {
 
                 Microsoft.Exchange.WebServices.Data.Task task = new Microsoft.Exchange.WebServices.Data.Task(exservices);
-                Aspose.Email.Mapi.MapiTask mTask = new Aspose.Email.Mapi.MapiTask();
-
-                mTask = (Aspose.Email.Mapi.MapiTask)message.ToMapiMessageItem();
+                Aspose.Email.Mapi.MapiTask mTask = (Aspose.Email.Mapi.MapiTask)message.ToMapiMessageItem();
                 try
                 {
                     task.Body = mTask.Body;
@@ -2865,7 +2860,6 @@ namespace vMailO365BackupMigration.Upload
                         else
                         {
                             // Snapshot mode jumps to the folder tab by absolute index.
-                            step = 1;
                             step = 1;
                             dotNetBarTabControl1_SelectedIndexChanged(null, null);
                         }
